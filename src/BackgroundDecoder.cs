@@ -4,6 +4,8 @@ using System.Collections;
 
 namespace DaldeVia
 {
+    public delegate void DispDelegate(com.google.zxing.Result result);
+
     #region BackgroundDecoder
     /// <summary>
     /// Runs a barcode decode on its own thread and reports the result through Disp, then raises

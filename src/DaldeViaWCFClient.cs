@@ -1,3 +1,5 @@
+using BaseData = DaldeVia.BusinessLayer.Interfaces.BaseData;
+
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 public class DaldeViaWCFClient : Microsoft.Tools.ServiceModel.CFClientBase<IDaldeViaWCF>, IDaldeViaWCF {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using System.Drawing;
 using System.Drawing.Imaging;
-using OpenNETCF.Win32;
 using com.google.zxing;
 using System.Threading;
 
@@ -34,8 +33,8 @@ namespace DaldeVia {
 		public static string _strDecoding = "Decoding...";
 		public static string _strAutoFocus = "Auto focus...";
     	public static string _strUnableToDecode = "Unable to decode !";
-		public static string _tmpImgDir = GetRoot() + @"Temp\";
-    	public static string _saveDir = GetRoot() + @"Decoded\";
+		public static string _tmpImgDir = GetRoot() + @"Temp/";
+    	public static string _saveDir = GetRoot() + @"Decoded/";
 		public static string _tmpImg = _tmpImgDir + "temp.jpg";
 		public static string _tmpDown = _tmpImgDir + "down.jpg";
 		
@@ -356,7 +355,7 @@ namespace DaldeVia {
 				
 				string geo = result.getText().Substring(4, result.getText().Length - 4); 
 				
-				string imageUrl = @"http://maps.google.com/staticmap?center=#geo#&zoom=14&size=512x512&maptype=mobile\".Replace("#geo#", geo);
+				string imageUrl = ConfigurationManager.AppSettings["MapUrl"].ToString().Replace("#geo#", geo);
 				
 				if(SharedMethods.downloadFile(imageUrl, _tmpDown)) {
 					Bitmap tmpBmp = new Bitmap(_tmpDown);
@@ -412,7 +411,7 @@ namespace DaldeVia {
 	        Module module = Assembly.GetExecutingAssembly().GetModules()[0];
 	        FileInfo fi = new FileInfo(module.FullyQualifiedName);
 
-	        return module.FullyQualifiedName.Replace(@"\" + fi.Name, @"\");
+	        return fi.DirectoryName + Path.DirectorySeparatorChar;
 	    }
 		
 		 public static Result decode(Bitmap bitmap, Hashtable formats, bool horizontal_only, DispDelegate disp) {
@@ -491,7 +490,7 @@ namespace DaldeVia {
 		}
 		
 		public void LoadSettings() {
-			ConfigurationManager.LoadSettingsFromXML(string.Format("{0}.config", Assembly.GetExecutingAssembly().GetName().CodeBase));
+			ConfigurationManager.LoadSettingsFromXML(string.Format("{0}.config", Assembly.GetExecutingAssembly().Location));
 			
 			// DEFAULT
 			if(ConfigurationManager.AppSettings["UserCountry"] == null)
@@ -535,10 +534,17 @@ namespace DaldeVia {
 				ConfigurationManager.AppSettings["ExportXML"] = "false";
 			
 			if(ConfigurationManager.AppSettings["ExportFolder"] == null)
-				ConfigurationManager.AppSettings["ExportFolder"] = GetRoot() + @"Exports\";
+				ConfigurationManager.AppSettings["ExportFolder"] = GetRoot() + @"Exports/";
 				
 			if(ConfigurationManager.AppSettings["SearchUrl"] == null)
 				ConfigurationManager.AppSettings["SearchUrl"] = "http://www.google.com/products?q=###&show=dd&scoring=p";
+			
+			if(ConfigurationManager.AppSettings["MapUrl"] == null)
+				ConfigurationManager.AppSettings["MapUrl"] = @"http://maps.google.com/staticmap?center=#geo#&zoom=14&size=512x512&maptype=mobile\";
+			
+			if(ConfigurationManager.AppSettings["ServiceUrl"] == null)
+				ConfigurationManager.AppSettings["ServiceUrl"] = DaldeViaWCFClient.EndpointAddress.Uri.ToString();
+			DaldeViaWCFClient.EndpointAddress = new System.ServiceModel.EndpointAddress(ConfigurationManager.AppSettings["ServiceUrl"].ToString());
 		}
 		
 		public void SaveSettings() {
@@ -583,7 +589,7 @@ namespace DaldeVia {
 			if(menuR2048.Checked)
 				ConfigurationManager.AppSettings["Resolution"] = "2048";
 			
-			ConfigurationManager.SaveSettingsToXML(string.Format("{0}.config", Assembly.GetExecutingAssembly().GetName().CodeBase));
+			ConfigurationManager.SaveSettingsToXML(string.Format("{0}.config", Assembly.GetExecutingAssembly().Location));
 		}
 		
 		public void ExportList() {			
@@ -596,7 +602,7 @@ namespace DaldeVia {
 				if(!Directory.Exists(ExportFolder))
 					Directory.CreateDirectory(ExportFolder);
 			} catch {
-				ExportFolder = fGrabber.GetRoot() + @"Exports\";
+				ExportFolder = fGrabber.GetRoot() + @"Exports/";
 				
 				if(!Directory.Exists(ExportFolder))
 					Directory.CreateDirectory(ExportFolder);

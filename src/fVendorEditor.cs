@@ -3,13 +3,13 @@ using System.Windows.Forms;
 
 using System.Data.SqlServerCe;
 
-using DaldeVia.BusinessLayer.BLL;
 
 using DaldeVia.BusinessLayer.DAL;
 
 
 namespace DaldeVia
 {
+    using DaldeVia.BusinessLayer.BLL;
     public partial class fVendorEditor : Form
     {
         private bool _loadComplete = false;

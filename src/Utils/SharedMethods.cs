@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Net.Mime;
 using System.IO;
-using DaldeVia.BusinessLayer.BLL;
 using DaldeVia.BusinessLayer.Interfaces;
 using System.Xml;
 using DaldeVia.BusinessLayer.DAL;
@@ -10,6 +9,7 @@ using System.Globalization;
 
 namespace DaldeVia.Utils
 {
+    using DaldeVia.BusinessLayer.BLL;
     public static class SharedMethods
     {
         /// <summary>
@@ -265,7 +265,7 @@ namespace DaldeVia.Utils
         /// to the galaxy."</param>
         /// <returns>Return string with first alphabet after white space to be capitalized. For example,
         /// "The Hitchhiker's Guide To The Galaxy."</returns>
-        public static string Capitalize(string unCapitalized)
+        public static string Capitalize(this string unCapitalized)
         {
             if (unCapitalized == null)
             {

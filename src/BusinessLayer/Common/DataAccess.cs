@@ -22,8 +22,8 @@ namespace DaldeVia.BusinessLayer.Common
         /// </summary>
         private static string _conString = "Data Source="
                                            +
-                                           Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) +
-                                           "\\DaldeVia.sdf;";
+                                           Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
+                                           "/DaldeVia.sdf;";
 
         #endregion
 

@@ -6,7 +6,6 @@ using System.Data.SqlServerCe;
 using DaldeVia.BusinessLayer.Common;
 using DaldeVia.BusinessLayer.Interfaces;
 using DaldeVia.BusinessLayer.BLL;
-using DaldeVia.BusinessLayer.SqlCe;
 
 namespace DaldeVia.BusinessLayer.DAL
 {
@@ -143,10 +142,10 @@ namespace DaldeVia.BusinessLayer.DAL
             SqlCeCommand cmd = DataAccess.CreateCommand(_ITEM_INSERT);
             try
             {
-                // Stamping UpdateDateTime before binding makes the new row newer than any
-                // SyncDateTime, so it is picked up by the unsync query unless SyncDateTime is
-                // later still.
-                refItem.UpdateDateTime = DateTime.Now;
+                // A write that marks the item synchronized (SyncDateTime newer than UpdateDateTime)
+                // stamps UpdateDateTime with that sync time; any other write stamps the current
+                // time, so the row is picked up by the unsync query.
+                refItem.UpdateDateTime = refItem.SyncDateTime > (refItem.UpdateDateTime ?? DateTime.MinValue) ? refItem.SyncDateTime : DateTime.Now;
 
                 cmd = DataAccess.AddParam("@Barcode", DataAccess.DBNullifyString(refItem.Barcode), System.Data.SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@BarcodeFormat", DataAccess.DBNullifyString(refItem.BarcodeFormat), System.Data.SqlDbType.NVarChar, cmd);
@@ -177,10 +176,9 @@ namespace DaldeVia.BusinessLayer.DAL
             SqlCeCommand cmd = DataAccess.CreateCommand(_ITEM_UPDATE);
             try
             {
-                // Every update refreshes UpdateDateTime, which marks the row for the next sync
-                // even if only SyncDateTime changed, unless the caller sets SyncDateTime after
-                // this time.
-                refItem.UpdateDateTime = DateTime.Now;
+                // As in CreateItem: a sync mark keeps the row synchronized, any other update
+                // marks it for the next sync.
+                refItem.UpdateDateTime = refItem.SyncDateTime > (refItem.UpdateDateTime ?? DateTime.MinValue) ? refItem.SyncDateTime : DateTime.Now;
 
                 // Barcode and BarcodeFormat select the row to change and are never themselves
                 // updated; changing them on the object makes the update hit a different row or

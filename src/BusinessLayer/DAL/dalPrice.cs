@@ -4,10 +4,10 @@ using System.Data;
 using DaldeVia.BusinessLayer;
 using DaldeVia.BusinessLayer.Common;
 using DaldeVia.BusinessLayer.Interfaces;
-using DaldeVia.BusinessLayer.BLL;
 
 namespace DaldeVia.BusinessLayer.DAL
 {
+    using DaldeVia.BusinessLayer.BLL;
     /// <summary>
     /// Static data access for the Prices table. Every SQL text is parameterised, and values pass
     /// through the DataAccess nullify helpers so that null becomes a database NULL.
@@ -191,8 +191,9 @@ namespace DaldeVia.BusinessLayer.DAL
         }
 
         /// <summary>
-        /// Inserts refPrice and writes the new identity back into PriceId. UpdateDateTime is always
-        /// overwritten with the local time, while SyncDateTime is stored as given.
+        /// Inserts refPrice and writes the new identity back into PriceId. UpdateDateTime gets the
+        /// sync time when the price is being marked synchronized, else the local time, while
+        /// SyncDateTime is stored as given.
         /// </summary>
         public static void CreatePrice(IPrice refPrice, ref SqlCeTransaction trx)
         {
@@ -202,7 +203,7 @@ namespace DaldeVia.BusinessLayer.DAL
             {
                 // Stamps the object before binding, so the caller's copy and the stored row carry
                 // the same timestamp.
-                refPrice.UpdateDateTime = DateTime.Now;
+                refPrice.UpdateDateTime = refPrice.SyncDateTime > (refPrice.UpdateDateTime ?? DateTime.MinValue) ? refPrice.SyncDateTime : DateTime.Now;
                 cmd = DataAccess.AddParam("@Barcode", DataAccess.DBNullifyString(refPrice.Barcode), System.Data.SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@BarcodeFormat", DataAccess.DBNullifyString(refPrice.BarcodeFormat), System.Data.SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@VendorId", DataAccess.DBNullifyInt(refPrice.VendorId), System.Data.SqlDbType.Int, cmd);
@@ -226,8 +227,8 @@ namespace DaldeVia.BusinessLayer.DAL
         }
 
         /// <summary>
-        /// Writes every column for refPrice.PriceId and refreshes UpdateDateTime. A row whose
-        /// UpdateDateTime passes its SyncDateTime shows up again in getUnsyncPrices.
+        /// Writes every column for refPrice.PriceId and refreshes UpdateDateTime as CreatePrice
+        /// does, so an edited row shows up again in getUnsyncPrices and a synchronized one does not.
         /// </summary>
         public static void UpdatePrice(IPrice refPrice, ref SqlCeTransaction trx)
         {
@@ -235,7 +236,7 @@ namespace DaldeVia.BusinessLayer.DAL
 
             try
             {
-                refPrice.UpdateDateTime = DateTime.Now;
+                refPrice.UpdateDateTime = refPrice.SyncDateTime > (refPrice.UpdateDateTime ?? DateTime.MinValue) ? refPrice.SyncDateTime : DateTime.Now;
                 cmd = DataAccess.AddParam("@PriceId", DataAccess.DBNullifyInt(refPrice.PriceId), System.Data.SqlDbType.Int, cmd);
                 cmd = DataAccess.AddParam("@Barcode", DataAccess.DBNullifyString(refPrice.Barcode), System.Data.SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@BarcodeFormat", DataAccess.DBNullifyString(refPrice.BarcodeFormat), System.Data.SqlDbType.NVarChar, cmd);
