@@ -316,7 +316,7 @@ namespace DaldeVia {
 			
 			
 			int[] lpInfo = new int[2];
-			IntPtr dataPtr = Marshal.AllocHGlobal(Marshal.SizeOf(lpInfo));
+			IntPtr dataPtr = Marshal.AllocHGlobal(lpInfo.Length * sizeof(int));
 			lpInfo[0] = aPropertyID;
 			lpInfo[1] = aValue;
 			Marshal.Copy(lpInfo, 0, dataPtr, lpInfo.Length);
@@ -446,7 +446,7 @@ namespace DaldeVia {
             if (InvokeRequired)
             {
                 // we are in the wrong thread - so re-dispatch
-                Invoke(new EventHandler(DecodeDoneHandler), new object[] { });
+                Invoke(new EventHandler(DecodeDoneHandler), new object[] { sender, e });
                 return;
             }
 
