@@ -369,7 +369,8 @@ namespace DaldeVia {
 				
 				Process process = new Process();
 				process.StartInfo.UseShellExecute = true;
-				process.StartInfo.FileName = result.getText();
+				process.StartInfo.FileName = "xdg-open";
+				process.StartInfo.Arguments = "\"" + result.getText() + "\"";
 				process.Start();
 				
 				return true;
@@ -1110,7 +1111,8 @@ namespace DaldeVia {
 		void pbAmazon_Click(object sender, EventArgs e) {
 			Process process = new Process();
 			process.StartInfo.UseShellExecute = true;
-			process.StartInfo.FileName = currentItem.AUrl;
+			process.StartInfo.FileName = "xdg-open";
+			process.StartInfo.Arguments = "\"" + currentItem.AUrl + "\"";
 			process.Start();
 		}
 		
@@ -1139,7 +1141,8 @@ namespace DaldeVia {
         	
 			Process process = new Process();
 			process.StartInfo.UseShellExecute = true;
-			process.StartInfo.FileName = strUrl;
+			process.StartInfo.FileName = "xdg-open";
+			process.StartInfo.Arguments = "\"" + strUrl + "\"";
 			process.Start();
 		}
 	}
