@@ -51,7 +51,8 @@ namespace DaldeVia.Tests
         // A fresh database and settings file beside the program, before the program's classes are touched.
         public static void Reset()
         {
-            File.Delete(Dir + "DaldeVia.sdf");
+            foreach (string file in Directory.GetFiles(Dir, "DaldeVia.sdf*"))
+                File.Delete(file);
             SqlCeCommand schema = new SqlCeCommand { CommandText = File.ReadAllText(Source + "DaldeVia.sql"), Connection = new SqlCeConnection("Data Source=" + Dir + "DaldeVia.sdf") };
             schema.Connection.Open();
             schema.ExecuteNonQuery();

@@ -104,6 +104,7 @@ public class DaldeViaService
             {
                 return;
             }
+            context.Response.KeepAlive = false;
             try
             {
                 if (context.Request.Url.AbsolutePath == "/map")

@@ -14,7 +14,8 @@ namespace System.Data.SqlServerCe
 
         public SqlCeConnection(string connectionString)
         {
-            Inner = new SqliteConnection(connectionString);
+            // Write-ahead logging, so that a connection left reading does not lock out the writers.
+            Inner = new SqliteConnection(connectionString.TrimEnd(';') + ";Journal Mode=Wal");
         }
 
         public ConnectionState State
@@ -34,7 +35,8 @@ namespace System.Data.SqlServerCe
 
         public SqlCeTransaction BeginTransaction()
         {
-            return new SqlCeTransaction(this, Inner.BeginTransaction());
+            // Deferred: a transaction takes the write lock only when it first writes.
+            return new SqlCeTransaction(this, Inner.BeginTransaction(IsolationLevel.ReadCommitted));
         }
     }
 
