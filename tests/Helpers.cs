@@ -48,12 +48,12 @@ namespace DaldeVia.Tests
         public static DialogResult Answer = DialogResult.No;
         private static System.Windows.Forms.Timer answering;
 
-        // A fresh database and settings file beside the program, before the program's classes are touched.
+        // An empty database and a fresh settings file beside the program, before the program's classes are touched.
         public static void Reset()
         {
-            foreach (string file in Directory.GetFiles(Dir, "DaldeVia.sdf*"))
-                File.Delete(file);
-            SqlCeCommand schema = new SqlCeCommand { CommandText = File.ReadAllText(Source + "DaldeVia.sql"), Connection = new SqlCeConnection("Data Source=" + Dir + "DaldeVia.sdf") };
+            // Emptied in place: connections that earlier tests left open still name the file.
+            string sql = File.Exists(Dir + "DaldeVia.sdf") ? "DELETE FROM Items; DELETE FROM Prices; DELETE FROM Vendors; DELETE FROM Companies; DELETE FROM sqlite_sequence;" : File.ReadAllText(Source + "DaldeVia.sql");
+            SqlCeCommand schema = new SqlCeCommand { CommandText = sql, Connection = new SqlCeConnection("Data Source=" + Dir + "DaldeVia.sdf") };
             schema.Connection.Open();
             schema.ExecuteNonQuery();
             schema.Connection.Close();
