@@ -5,6 +5,7 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Security;
+using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -44,10 +45,14 @@ namespace Microsoft.Tools.ServiceModel
 
         protected TResponse Invoke<TRequest, TResponse>(CFInvokeInfo info, TRequest request)
         {
+            // The channel completes its calls on the caller's synchronization context; the window's
+            // context would wait for the very thread that waits here.
+            SynchronizationContext caller = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             IChannelFactory<IRequestChannel> factory = binding.BuildChannelFactory<IRequestChannel>(Parameters);
-            factory.Open();
             try
             {
+                factory.Open();
                 IRequestChannel channel = factory.CreateChannel(remoteAddress);
                 channel.Open();
                 Message message = Message.CreateMessage(binding.MessageVersion, info.Action, new SerializedBody(Serializer(typeof(TRequest), info.ExtraTypes), request));
@@ -60,6 +65,7 @@ namespace Microsoft.Tools.ServiceModel
             finally
             {
                 factory.Abort();
+                SynchronizationContext.SetSynchronizationContext(caller);
             }
         }
 
