@@ -8,6 +8,8 @@ namespace DaldeVia.BusinessLayer.Common
     using System.IO;
     using System.Reflection;
 
+    using DaldeVia.BusinessLayer.Interfaces;
+
     #endregion
 
     /// <summary>
@@ -235,6 +237,16 @@ namespace DaldeVia.BusinessLayer.Common
             sda.Fill(ds);
 
             return ds;
+        }
+
+        /// <summary>
+        /// The UpdateDateTime a record is written with: the sync time when the write marks it
+        /// synchronized (SyncDateTime newer than UpdateDateTime), else the current time, so an edit
+        /// is picked up by the unsync queries and a sync mark is not.
+        /// </summary>
+        public static DateTime? UpdateStamp(ISynchronizable record)
+        {
+            return record.SyncDateTime > (record.UpdateDateTime ?? DateTime.MinValue) ? record.SyncDateTime : DateTime.Now;
         }
 
         /// <summary>

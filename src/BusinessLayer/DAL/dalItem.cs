@@ -142,10 +142,9 @@ namespace DaldeVia.BusinessLayer.DAL
             SqlCeCommand cmd = DataAccess.CreateCommand(_ITEM_INSERT);
             try
             {
-                // A write that marks the item synchronized (SyncDateTime newer than UpdateDateTime)
-                // stamps UpdateDateTime with that sync time; any other write stamps the current
-                // time, so the row is picked up by the unsync query.
-                refItem.UpdateDateTime = refItem.SyncDateTime > (refItem.UpdateDateTime ?? DateTime.MinValue) ? refItem.SyncDateTime : DateTime.Now;
+                // A sync mark keeps the row synchronized, any other write marks it for the next
+                // sync (DataAccess.UpdateStamp).
+                refItem.UpdateDateTime = DataAccess.UpdateStamp(refItem);
 
                 cmd = DataAccess.AddParam("@Barcode", DataAccess.DBNullifyString(refItem.Barcode), System.Data.SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@BarcodeFormat", DataAccess.DBNullifyString(refItem.BarcodeFormat), System.Data.SqlDbType.NVarChar, cmd);
@@ -178,7 +177,7 @@ namespace DaldeVia.BusinessLayer.DAL
             {
                 // As in CreateItem: a sync mark keeps the row synchronized, any other update
                 // marks it for the next sync.
-                refItem.UpdateDateTime = refItem.SyncDateTime > (refItem.UpdateDateTime ?? DateTime.MinValue) ? refItem.SyncDateTime : DateTime.Now;
+                refItem.UpdateDateTime = DataAccess.UpdateStamp(refItem);
 
                 // Barcode and BarcodeFormat select the row to change and are never themselves
                 // updated; changing them on the object makes the update hit a different row or

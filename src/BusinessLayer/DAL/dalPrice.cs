@@ -203,7 +203,7 @@ namespace DaldeVia.BusinessLayer.DAL
             {
                 // Stamps the object before binding, so the caller's copy and the stored row carry
                 // the same timestamp.
-                refPrice.UpdateDateTime = refPrice.SyncDateTime > (refPrice.UpdateDateTime ?? DateTime.MinValue) ? refPrice.SyncDateTime : DateTime.Now;
+                refPrice.UpdateDateTime = DataAccess.UpdateStamp(refPrice);
                 cmd = DataAccess.AddParam("@Barcode", DataAccess.DBNullifyString(refPrice.Barcode), System.Data.SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@BarcodeFormat", DataAccess.DBNullifyString(refPrice.BarcodeFormat), System.Data.SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@VendorId", DataAccess.DBNullifyInt(refPrice.VendorId), System.Data.SqlDbType.Int, cmd);
@@ -236,7 +236,7 @@ namespace DaldeVia.BusinessLayer.DAL
 
             try
             {
-                refPrice.UpdateDateTime = refPrice.SyncDateTime > (refPrice.UpdateDateTime ?? DateTime.MinValue) ? refPrice.SyncDateTime : DateTime.Now;
+                refPrice.UpdateDateTime = DataAccess.UpdateStamp(refPrice);
                 cmd = DataAccess.AddParam("@PriceId", DataAccess.DBNullifyInt(refPrice.PriceId), System.Data.SqlDbType.Int, cmd);
                 cmd = DataAccess.AddParam("@Barcode", DataAccess.DBNullifyString(refPrice.Barcode), System.Data.SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@BarcodeFormat", DataAccess.DBNullifyString(refPrice.BarcodeFormat), System.Data.SqlDbType.NVarChar, cmd);

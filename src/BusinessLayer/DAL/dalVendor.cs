@@ -140,7 +140,7 @@ namespace DaldeVia.BusinessLayer.DAL
             {
                 // The timestamp is set on the caller's object before the parameters are bound, so
                 // the stored row and the in-memory vendor carry the same UpdateDateTime.
-                refVendor.UpdateDateTime = refVendor.SyncDateTime > (refVendor.UpdateDateTime ?? DateTime.MinValue) ? refVendor.SyncDateTime : DateTime.Now;
+                refVendor.UpdateDateTime = DataAccess.UpdateStamp(refVendor);
                 cmd = DataAccess.AddParam("@VendorName", DataAccess.DBNullifyString(refVendor.VendorName), SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@Address", DataAccess.DBNullifyString(refVendor.Address), SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@City", DataAccess.DBNullifyString(refVendor.City), SqlDbType.NVarChar, cmd);
@@ -178,7 +178,7 @@ namespace DaldeVia.BusinessLayer.DAL
             {
                 // As in CreateVendor, this runs before binding so the saved row and refVendor
                 // agree on UpdateDateTime.
-                refVendor.UpdateDateTime = refVendor.SyncDateTime > (refVendor.UpdateDateTime ?? DateTime.MinValue) ? refVendor.SyncDateTime : DateTime.Now;
+                refVendor.UpdateDateTime = DataAccess.UpdateStamp(refVendor);
                 cmd = DataAccess.AddParam("@VendorId", refVendor.VendorId, SqlDbType.Int, cmd);
                 cmd = DataAccess.AddParam("@VendorName", DataAccess.DBNullifyString(refVendor.VendorName), SqlDbType.NVarChar, cmd);
                 cmd = DataAccess.AddParam("@Address", DataAccess.DBNullifyString(refVendor.Address), SqlDbType.NVarChar, cmd);
