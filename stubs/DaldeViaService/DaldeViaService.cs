@@ -7,11 +7,11 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
-using System.ServiceModel;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
+using Microsoft.Tools.ServiceModel;
 
 public class DaldeViaService
 {
@@ -149,7 +149,7 @@ public class DaldeViaService
             Type requestType = typeof(Item).Assembly.GetType(operation + "Request");
             if (requestType == null)
                 throw new NotSupportedException("Unknown operation " + operation);
-            object message = Serializer(requestType).Deserialize(new XmlNodeReader(wrapper));
+            object message = MessageSerializer.For(requestType, new Type[0]).Deserialize(new XmlNodeReader(wrapper));
 
             object result;
             lock (items)
@@ -166,7 +166,7 @@ public class DaldeViaService
             Type responseType = typeof(Item).Assembly.GetType(operation + "Response");
             StringWriter body = new StringWriter();
             using (XmlWriter writer = XmlWriter.Create(body, new XmlWriterSettings { OmitXmlDeclaration = true }))
-                Serializer(responseType).Serialize(writer, Activator.CreateInstance(responseType, result));
+                MessageSerializer.For(responseType, new Type[0]).Serialize(writer, Activator.CreateInstance(responseType, result));
             reply = body.ToString();
         }
         catch (Exception ex)
@@ -177,13 +177,5 @@ public class DaldeViaService
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"" + Soap + "\"><s:Body>" + reply + "</s:Body></s:Envelope>");
         context.Response.ContentType = "text/xml; charset=utf-8";
         context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-    }
-
-    private static XmlSerializer Serializer(Type message)
-    {
-        MessageContractAttribute contract = (MessageContractAttribute)Attribute.GetCustomAttribute(message, typeof(MessageContractAttribute));
-        XmlRootAttribute root = new XmlRootAttribute(contract.WrapperName);
-        root.Namespace = contract.WrapperNamespace;
-        return new XmlSerializer(message, null, new Type[0], root, contract.WrapperNamespace);
     }
 }

@@ -1,6 +1,6 @@
 // Replacement for the client base of the phone's WCF toolkit (Microsoft.Tools.ServiceModel.CFClientBase),
 // served by no registry: only the members the generated client calls. Invoke sends the request as a SOAP
-// message through the binding handed in (System.ServiceModel) and reads the reply with XmlSerializer.
+// message through the binding handed in (System.ServiceModel) and reads the reply (MessageSerializer).
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -55,27 +55,18 @@ namespace Microsoft.Tools.ServiceModel
                 factory.Open();
                 IRequestChannel channel = factory.CreateChannel(remoteAddress);
                 channel.Open();
-                Message message = Message.CreateMessage(binding.MessageVersion, info.Action, new SerializedBody(Serializer(typeof(TRequest), info.ExtraTypes), request));
+                Message message = Message.CreateMessage(binding.MessageVersion, info.Action, new SerializedBody(MessageSerializer.For(typeof(TRequest), info.ExtraTypes), request));
                 Message reply = channel.Request(message);
                 if (reply.IsFault)
                     throw new FaultException(MessageFault.CreateFault(reply, 65536), reply.Headers.Action);
                 using (XmlDictionaryReader body = reply.GetReaderAtBodyContents())
-                    return (TResponse)Serializer(typeof(TResponse), info.ExtraTypes).Deserialize(body);
+                    return (TResponse)MessageSerializer.For(typeof(TResponse), info.ExtraTypes).Deserialize(body);
             }
             finally
             {
                 factory.Abort();
                 SynchronizationContext.SetSynchronizationContext(caller);
             }
-        }
-
-        // The wrapper element that the message contract names, holding the body members.
-        private static XmlSerializer Serializer(Type message, Type[] extraTypes)
-        {
-            MessageContractAttribute contract = (MessageContractAttribute)Attribute.GetCustomAttribute(message, typeof(MessageContractAttribute));
-            XmlRootAttribute root = new XmlRootAttribute(contract.WrapperName);
-            root.Namespace = contract.WrapperNamespace;
-            return new XmlSerializer(message, null, extraTypes, root, contract.WrapperNamespace);
         }
 
         private class SerializedBody : BodyWriter
