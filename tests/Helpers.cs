@@ -4,6 +4,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -89,7 +90,7 @@ namespace DaldeVia.Tests
         // Answers each message box with Answer and keeps its text.
         private static void AnswerMessageBoxes(object sender, EventArgs e)
         {
-            foreach (Form box in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (box.GetType().Name != "MessageBoxForm" || !box.Visible)
                     continue;
@@ -101,12 +102,6 @@ namespace DaldeVia.Tests
                         break;
                     }
             }
-        }
-
-        private static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms)
-                yield return f;
         }
 
         public static void Click(object form, string handler)
