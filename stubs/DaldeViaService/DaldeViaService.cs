@@ -104,7 +104,6 @@ public class DaldeViaService
             {
                 return;
             }
-            context.Response.KeepAlive = false;
             try
             {
                 if (context.Request.Url.AbsolutePath == "/map")
