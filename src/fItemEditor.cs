@@ -26,10 +26,21 @@ namespace DaldeVia
             Show();
         }
 
+        // Puts what is typed into the current item, which the price editor shows, saves and reloads here.
+        private void takeFields()
+        {
+            fGrabber.currentItem.CompanyName = tbCompanyName.Text;
+            fGrabber.currentItem.ItemName = tbItemName.Text;
+            fGrabber.currentItem.Author = tbAuthor.Text;
+            if (cbItemType.SelectedItem != null)
+                fGrabber.currentItem.ItemTypeId = (int)Enum.Parse(typeof(ItemTypes), cbItemType.SelectedItem.ToString());
+        }
+
         // MENU: PRICES
 
         private void mPrices_Click(object sender, EventArgs e)
         {
+            takeFields();
             fGrabber.fVendor.Init();
         }
 
@@ -37,11 +48,7 @@ namespace DaldeVia
 
         private void mOk_Click(object sender, EventArgs e)
         {
-            fGrabber.currentItem.CompanyName = tbCompanyName.Text;
-            fGrabber.currentItem.ItemName = tbItemName.Text;
-            fGrabber.currentItem.Author = tbAuthor.Text;
-            if (cbItemType.SelectedItem != null)
-                fGrabber.currentItem.ItemTypeId = (int)Enum.Parse(typeof(ItemTypes), cbItemType.SelectedItem.ToString());
+            takeFields();
             fGrabber.currentItem.UpdateDateTime = DateTime.Now;
 
             SqlCeTransaction transaction = null;

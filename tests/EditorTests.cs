@@ -9,8 +9,8 @@ namespace DaldeVia.Tests
 
     public class EditorTests
     {
-        // Scans the code and, through Edit, gives the item a company, a name and a type.
-        public static fGrabber ScanAndEdit(string code, string company, string name, string type, params string[] settings)
+        // Scans the code and, in the item editor that Edit opens, types a company, a name and a type.
+        public static fGrabber ScanAndType(string code, string company, string name, string type, params string[] settings)
         {
             fGrabber form = App.Start(settings);
             App.Camera(code, ZXing.BarcodeFormat.EAN_13);
@@ -19,6 +19,13 @@ namespace DaldeVia.Tests
             App.Get<TextBox>(fGrabber.fEdit, "tbCompanyName").Text = company;
             App.Get<TextBox>(fGrabber.fEdit, "tbItemName").Text = name;
             App.Get<ComboBox>(fGrabber.fEdit, "cbItemType").SelectedItem = type;
+            return form;
+        }
+
+        // Scans the code and, through Edit, gives the item a company, a name and a type.
+        public static fGrabber ScanAndEdit(string code, string company, string name, string type, params string[] settings)
+        {
+            fGrabber form = ScanAndType(code, company, name, type, settings);
             App.Click(fGrabber.fEdit, "mOk_Click");
             App.Click(form, "fGrabber_Activated");
             return form;
@@ -64,10 +71,11 @@ namespace DaldeVia.Tests
         {
             Ui.Run(() =>
             {
-                fGrabber form = ScanAndEdit("7612345678900", "Test Company", "Test Item", "Food");
-                App.Click(form, "btEdit_Click");
+                fGrabber form = ScanAndType("7612345678900", "Test Company", "Test Item", "Food");
                 App.Click(fGrabber.fEdit, "mPrices_Click");
                 Assert.True(fGrabber.fVendor.Visible);
+                Assert.Contains("Test Company", App.Text(fGrabber.fVendor, "lbProduct"));
+                Assert.Contains("Test Item", App.Text(fGrabber.fVendor, "lbProduct"));
                 AddPrice("Migros", "Bern", "12.5");
                 AddPrice("coop", "bern", "11.9");
                 ComboBox shops = App.Get<ComboBox>(fGrabber.fVendor, "cbRecallVendor");
@@ -77,6 +85,7 @@ namespace DaldeVia.Tests
                 Assert.True(fGrabber.fEdit.Visible);
                 App.Click(fGrabber.fEdit, "mOk_Click");
                 App.Click(form, "fGrabber_Activated");
+                Assert.Contains("Test Company - Test Item", App.Text(form, "lbBarcode"));
                 Assert.Contains("11.9 CHF @ Coop - Bern (" + DateTime.Now.ToString("dd/MM/yyyy") + ")", App.Text(form, "lbBarcode"));
                 form.Close();
             });
