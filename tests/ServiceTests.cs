@@ -1,11 +1,16 @@
 extern alias service;
 
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace DaldeVia.Tests
 {
     using DaldeVia.BusinessLayer.DAL;
+    using DaldeVia.Utils;
 
     public class ServiceTests
     {
@@ -69,6 +74,25 @@ namespace DaldeVia.Tests
                 form.Close();
                 standIn.Stop();
             });
+        }
+
+        [Fact]
+        public void AMarketplacePriceIsReadFromItsItemWhateverTheCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                byte[] xml = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?><GetSingleItemResponse xmlns=\"urn:ebay:apis:eBLBaseComponents\"><Ack>Success</Ack>" +
+                    "<Item><ConvertedCurrentPrice currencyID=\"USD\">12.50</ConvertedCurrentPrice><ViewItemURLForNaturalSearch>http://127.0.0.1/itm/1</ViewItemURLForNaturalSearch></Item></GetSingleItemResponse>");
+                BusinessLayer.BLL.Price price = Assert.Single(SharedMethods.decodeEbayXML(new MemoryStream(xml)));
+                Assert.Equal(12.5f, price.PriceValue);
+                Assert.Equal("http://127.0.0.1/itm/1", price.PurchaseUrl);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

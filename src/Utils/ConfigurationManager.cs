@@ -50,9 +50,11 @@ namespace DaldeVia.Utils
 
                     XmlNodeList settings = AppSettingsNodes[0].ChildNodes;
 
+                    // Comments between the settings are skipped: they have no attributes.
                     if (settings.Count > 0)
                         foreach (XmlNode setting in settings)
-                            AppSettings.Add(((XmlAttribute)setting.Attributes["name"]).Value, ((XmlAttribute)setting.Attributes["value"]).Value);
+                            if (setting.NodeType == XmlNodeType.Element)
+                                AppSettings.Add(((XmlAttribute)setting.Attributes["name"]).Value, ((XmlAttribute)setting.Attributes["value"]).Value);
                 }
 
                 #endregion

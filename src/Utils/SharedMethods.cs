@@ -14,14 +14,14 @@ namespace DaldeVia.Utils
     {
         /// <summary>
         /// Streams the URL into localFilename in 1 KB chunks. Returns true only if the whole
-        /// response was read. The file is created, or emptied, before the request, so a failed
-        /// download leaves a partial or empty file.
+        /// response was read and written. The file is created, or emptied, before the request, so a
+        /// failed download leaves a partial or empty file.
         /// </summary>
         public static bool downloadFile(string hostUrl, string localFilename)
         {
             HttpWebRequest httpReq;
-            HttpWebResponse httpResp;
-            BinaryReader httpBReader;
+            HttpWebResponse httpResp = null;
+            BinaryReader httpBReader = null;
             FileStream fs = new FileStream(localFilename, System.IO.FileMode.Create);
             byte[] buffer = new byte[1024];
             int intRead = -1;
@@ -42,27 +42,26 @@ namespace DaldeVia.Utils
                     intRead = httpBReader.Read(buffer, 0, 1024);
                     if (intRead > 0)
                     {
-                        try
-                        {
-                            fs.Write(buffer, 0, intRead);
-                            intTotRead = intTotRead + intRead;
-                        }
-                        catch
-                        {
-                        }
+                        // A failed write, such as a full storage, ends the download as a failure.
+                        fs.Write(buffer, 0, intRead);
+                        intTotRead = intTotRead + intRead;
                     }
                 }
-
-                // Close connections to allow for a new call later
-                httpResp.Close();
-                httpBReader.Close();
+                // Writes what is still buffered, so that its failure counts too.
+                fs.Flush();
                 retFlag = true;
             }
             catch (Exception)
             {
             }
-            // Reached on both success and failure, so the file handle is always released.
-            fs.Close();
+            // Close connections to allow for a new call later, after a failed read too
+            if (httpResp != null)
+                httpResp.Close();
+            if (httpBReader != null)
+                httpBReader.Close();
+            // Reached on both success and failure, so the file handle is always released; after a
+            // failed write, the flush that Close repeats fails again, and the result stays false.
+            try { fs.Close(); } catch { }
             httpResp = null;
             httpReq = null;
             return retFlag;
@@ -77,8 +76,8 @@ namespace DaldeVia.Utils
         public static MemoryStream downloadStream(string hostUrl)
         {
             HttpWebRequest httpReq;
-            HttpWebResponse httpResp;
-            BinaryReader httpBReader;
+            HttpWebResponse httpResp = null;
+            BinaryReader httpBReader = null;
             MemoryStream ms = new MemoryStream();
             byte[] buffer = new byte[1024];
             int intRead = -1;
@@ -103,11 +102,13 @@ namespace DaldeVia.Utils
                         catch { }
                     }
                 }
-                // Close connections to allow for a new call later
-                httpResp.Close();
-                httpBReader.Close();
             }
             catch { }
+            // Close connections to allow for a new call later, after a failed read too
+            if (httpResp != null)
+                httpResp.Close();
+            if (httpBReader != null)
+                httpBReader.Close();
             httpResp = null;
             httpReq = null;
             return ms;
@@ -192,8 +193,9 @@ namespace DaldeVia.Utils
 
 
         /// <summary>
-        /// Reads a single item from marketplace XML. The array has one slot, so a document with
-        /// more than one top-level node overflows it, and the catch then returns the result so far.
+        /// Reads a single item from marketplace XML, the Item element at the root or below it. The
+        /// array has one slot, so a document with more than one Item overflows it, and the catch
+        /// then returns the result so far.
         /// </summary>
         public static Price[] decodeEbayXML(MemoryStream fileStream)
         {
@@ -210,7 +212,7 @@ namespace DaldeVia.Utils
 
                 // xmlDoc is now an Item record
                 int i = 0;
-                foreach (XmlNode twigNode in xmlDoc.ChildNodes)
+                foreach (XmlNode twigNode in xmlDoc.GetElementsByTagName("Item"))
                 {
                     returnPrices[i] = new Price();
 
@@ -221,10 +223,9 @@ namespace DaldeVia.Utils
                         // search for buy it now price first
                         if (twigChildNode.Name.Contains("ConvertedBuyItNowPrice"))
                         {
-                            // float.Parse uses the current culture, so a decimal separator that
-                            // does not match makes it throw and the method returns what was parsed
-                            // so far.
-                            returnPrices[i].PriceValue = float.Parse(twigChildNode.InnerText);
+                            // The marketplace writes prices with a decimal point, whatever the
+                            // device's culture.
+                            returnPrices[i].PriceValue = float.Parse(twigChildNode.InnerText, CultureInfo.InvariantCulture);
                         }
                         // only if we couldn't find a buy it now price do we
                         // accept a slower auction price
@@ -232,7 +233,7 @@ namespace DaldeVia.Utils
                         {
                             if (returnPrices[i].PriceValue == null)
                             {
-                                returnPrices[i].PriceValue = float.Parse(twigChildNode.InnerText);
+                                returnPrices[i].PriceValue = float.Parse(twigChildNode.InnerText, CultureInfo.InvariantCulture);
                             }
                         }
                         if (twigChildNode.Name == "ViewItemURLForNaturalSearch")
