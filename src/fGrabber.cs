@@ -284,7 +284,7 @@ namespace DaldeVia {
             
             lbBarcode.Text = _strDecoding;
 
-			Bitmap tmpBmp = new Bitmap(_tmpImg);
+			Bitmap tmpBmp = new Bitmap(new MemoryStream(File.ReadAllBytes(_tmpImg)));
             if(pbImage.Image == null) {
             	try {
                     ShowImage(tmpBmp);
@@ -336,7 +336,8 @@ namespace DaldeVia {
 			
 			
 			resolutions = Camera.GetAvailableResolutions();
-			hCameraHandle = CreateFile("CIF1:", ((uint)0x80000000L),
+			if(hCameraHandle == IntPtr.Zero)
+				hCameraHandle = CreateFile("CIF1:", ((uint)0x80000000L),
 											   0, IntPtr.Zero, 3, 0, IntPtr.Zero);
 				
 			if(index >= resolutions.Count)
@@ -351,7 +352,7 @@ namespace DaldeVia {
 			if(result == null)
 				return false;
 			
-			if(result.getText().IndexOf("geo:") >= 0) {
+			if(result.getText().IndexOf("geo:") == 0) {
 				
 				string geo = result.getText().Substring(4, result.getText().Length - 4); 
 				
@@ -404,7 +405,11 @@ namespace DaldeVia {
             pbImage.Width = width;
             pbImage.Height = height;
 
+            // The picture replaced is released, unless the decoder may still be reading it.
+            Image lastImage = pbImage.Image;
             pbImage.Image = tmpBmp;
+            if((lastImage != null) && ((bacDecoder == null) || bacDecoder.IsDone))
+            	lastImage.Dispose();
 		}
 		
 		
@@ -633,7 +638,7 @@ namespace DaldeVia {
 				root.AppendChild(tmp);
 				
 				tmp.Attributes.Append(doc.CreateAttribute("Time"));
-				tmp.Attributes["Time"].Value = dt.ToString("hh:mm:ss");
+				tmp.Attributes["Time"].Value = dt.ToString("HH:mm:ss");
 				
 				root.AppendChild(tmp);
 			                
@@ -655,7 +660,7 @@ namespace DaldeVia {
 			try {
 				sw = new StreamWriter(ExportFolder + "Barcodes.csv", true);
 				foreach(DateTime dt in barCodesList.Keys) {
-					sw.WriteLine(((Object)(((Result)barCodesList[dt]).getText())).ToString() + ";" + ((Object)(((Result)barCodesList[dt]).getBarcodeFormat())).ToString() + ";" + dt.ToString("yyyy.MM.dd") + ";" + dt.ToString("hh:mm:ss"));
+					sw.WriteLine(((Object)(((Result)barCodesList[dt]).getText())).ToString() + ";" + ((Object)(((Result)barCodesList[dt]).getBarcodeFormat())).ToString() + ";" + dt.ToString("yyyy.MM.dd") + ";" + dt.ToString("HH:mm:ss"));
 				}
 				
 				sw.Close();
@@ -877,7 +882,8 @@ namespace DaldeVia {
 				while(!found && !cameraDialoger.IsDone) { // wait while the camera is showing or until aborted
 					try{
 						if(File.Exists(fi.FullName)) {
-							bmp = new Bitmap(fi.FullName);
+							// Read whole, so that the picture shown does not keep the file from the next delete.
+							bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(fi.FullName)));
 							found = true;
 						}
 					}catch{}
@@ -1086,12 +1092,15 @@ namespace DaldeVia {
 				// image
 				if( (currentItem.AImage != null) && (currentItem.AImage.Length > 0) ) {
     				string iimg = _tmpDown;
+    				bool downloaded = false;
     				try {
-    					SharedMethods.downloadFile(currentItem.AImage, iimg);
+    					downloaded = SharedMethods.downloadFile(currentItem.AImage, iimg);
     				} catch (Exception Ex) {}
     				try {
-    					Bitmap tmpBmp = new Bitmap(iimg);
-                        ShowImage(tmpBmp);
+    					if(downloaded) {
+    						Bitmap tmpBmp = new Bitmap(iimg);
+                        	ShowImage(tmpBmp);
+    					}
     				} catch (Exception Ex) {}
 				}
 				

@@ -79,6 +79,9 @@ namespace DaldeVia
 
         private void menuCancel_Click(object sender, EventArgs e)
         {
+            // Load runs only on first show: the controls get the stored settings back here, so the
+            // next opening does not show, nor its Ok save, what was cancelled.
+            fSettings_Load(sender, e);
             this.Hide();
         }
     }

@@ -175,6 +175,8 @@ namespace DaldeVia
         private void cbRecallVendor_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!_loadComplete) return;
+            // Off while the chosen vendor fills the fields, so that the name change keeps the choice.
+            _loadComplete = false;
 
             Vendor v = null;
             SqlCeTransaction transaction = null;
@@ -211,6 +213,12 @@ namespace DaldeVia
                     else
                         tbPrice.Enabled = true;
                 }
+                else
+                {
+                    // No stored price for this vendor: nothing of the one chosen before stays.
+                    tbPrice.Text = "";
+                    tbPrice.Enabled = true;
+                }
             }
             else
             {
@@ -218,6 +226,7 @@ namespace DaldeVia
                 tbVendorCity.Text = "";
                 tbPrice.Text = "";
             }
+            _loadComplete = true;
 
 
         }
@@ -225,7 +234,9 @@ namespace DaldeVia
         private void tbVendorName_TextChanged(object sender, EventArgs e)
         {
             // Clears the combo selection while the flag is off, so its handler does not overwrite
-            // the name being typed or blank the other fields.
+            // the name being typed or blank the other fields. A name filled in from the combo is
+            // not typed, and keeps the selection.
+            if (!_loadComplete) return;
             _loadComplete = false;
             cbRecallVendor.SelectedIndex = -1;
             _loadComplete = true;

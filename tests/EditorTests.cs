@@ -114,6 +114,10 @@ namespace DaldeVia.Tests
                 Assert.Equal("Migros", App.Get<TextBox>(fGrabber.fVendor, "tbVendorName").Text);
                 Assert.Equal("Bern", App.Get<TextBox>(fGrabber.fVendor, "tbVendorCity").Text);
                 Assert.Equal("10", App.Get<TextBox>(fGrabber.fVendor, "tbPrice").Text);
+                shops.SelectedIndex = 1;
+                Assert.Equal("Denner", App.Get<TextBox>(fGrabber.fVendor, "tbVendorName").Text);
+                Assert.Equal("", App.Get<TextBox>(fGrabber.fVendor, "tbPrice").Text);
+                shops.SelectedIndex = 0;
 
                 App.Answer = DialogResult.Yes;
                 App.Click(fGrabber.fVendor, "btRemove_Click");

@@ -37,9 +37,11 @@ namespace DaldeVia.Tests
                 PictureBox picture = App.Get<PictureBox>(form, "pbImage");
                 App.Click(form, "btGrab1_Click");
                 App.WaitFor(() => picture.Image != null && picture.Image.Width == 640);
+                System.Drawing.Image frame = picture.Image;
                 App.Click(form, "menuR320_Click");
                 App.WaitFor(() => picture.Image.Width == 320);
                 Assert.Equal(240, picture.Image.Height);
+                Assert.Throws<System.ArgumentException>(() => frame.Width);
                 App.Click(form, "btGrab1_Click");
                 App.WaitFor(() => App.Get<PictureBox>(form, "btGrab1").Enabled);
                 Assert.Equal("320 x 240", App.Text(form, "lbResolution"));
