@@ -178,6 +178,8 @@ namespace DaldeVia.BusinessLayer.BLL
                 if (value != _CountryISO)
                 {
                     _CountryISO = value;
+                    // the country is looked up again from the new code
+                    _Country = null;
                     this.SetModified();
                 }
             }

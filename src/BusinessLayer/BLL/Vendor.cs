@@ -112,14 +112,14 @@ namespace DaldeVia.BusinessLayer.BLL
         public string CountryISO
         {
             get { return _CountryISO; }
-            set { if (value != _CountryISO) { _CountryISO = value; SetModified(); } }
+            set { if (value != _CountryISO) { _CountryISO = value; _Country = null; SetModified(); } }
         }
 
         public Country Country
         {
             get
             {
-                // create Country object (only once) if not already loaded from DAL
+                // create Country object (once per CountryISO) if not already loaded from DAL
                 if (_Country == null) { try { _Country = new Country(_CountryISO); } catch (Exception) { } }
                 return _Country;
             }
