@@ -248,7 +248,7 @@ namespace DaldeVia {
 						try {
 							currentItem = new DaldeVia.BusinessLayer.BLL.Item(inresult.getText(), inresult.getBarcodeFormat().ToString(), ConfigurationManager.AppSettings["UserCountry"].ToString());
 						} catch {
-							currentItem = new DaldeVia.BusinessLayer.BLL.Item(((Object)inresult.getText()).ToString(), ((Object)inresult.getBarcodeFormat()).ToString(), "", "", "", "", "", "", 0, 0);
+							currentItem = new DaldeVia.BusinessLayer.BLL.Item(inresult.getText(), inresult.getBarcodeFormat().ToString(), "", "", "", "", "", "", 0, 0);
 							if(currentItem.ItemCountryISO == "ISBN")
 								currentItem.ItemTypeId = 1;
 						}
@@ -643,12 +643,12 @@ namespace DaldeVia {
 				root.AppendChild(tmp);
 			                
                 tmp.Attributes.Append(doc.CreateAttribute("Format"));
-			    tmp.Attributes["Format"].Value = ((Object)(((Result)barCodesList[dt]).getBarcodeFormat())).ToString();
+			    tmp.Attributes["Format"].Value = ((Result)barCodesList[dt]).getBarcodeFormat().ToString();
 			                
                 root.AppendChild(tmp);                
                 
                 tmp.Attributes.Append(doc.CreateAttribute("BarCode"));
-			    tmp.Attributes["BarCode"].Value = ((Object)(((Result)barCodesList[dt]).getText())).ToString();
+			    tmp.Attributes["BarCode"].Value = ((Result)barCodesList[dt]).getText();
 			                
                 root.AppendChild(tmp);
 			}
@@ -660,7 +660,7 @@ namespace DaldeVia {
 			try {
 				sw = new StreamWriter(ExportFolder + "Barcodes.csv", true);
 				foreach(DateTime dt in barCodesList.Keys) {
-					sw.WriteLine(((Object)(((Result)barCodesList[dt]).getText())).ToString() + ";" + ((Object)(((Result)barCodesList[dt]).getBarcodeFormat())).ToString() + ";" + dt.ToString("yyyy.MM.dd") + ";" + dt.ToString("HH:mm:ss"));
+					sw.WriteLine(((Result)barCodesList[dt]).getText() + ";" + ((Result)barCodesList[dt]).getBarcodeFormat().ToString() + ";" + dt.ToString("yyyy.MM.dd") + ";" + dt.ToString("HH:mm:ss"));
 				}
 				
 				sw.Close();

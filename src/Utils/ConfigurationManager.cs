@@ -54,7 +54,7 @@ namespace DaldeVia.Utils
                     if (settings.Count > 0)
                         foreach (XmlNode setting in settings)
                             if (setting.NodeType == XmlNodeType.Element)
-                                AppSettings.Add(((XmlAttribute)setting.Attributes["name"]).Value, ((XmlAttribute)setting.Attributes["value"]).Value);
+                                AppSettings.Add(setting.Attributes["name"].Value, setting.Attributes["value"].Value);
                 }
 
                 #endregion
@@ -82,7 +82,7 @@ namespace DaldeVia.Utils
 
             XmlElement supportedRuntime = Config.CreateElement("supportedRuntime");
             supportedRuntime.Attributes.Append(Config.CreateAttribute("version"));
-            ((XmlAttribute)supportedRuntime.Attributes["version"]).Value = "v3.5.7282";
+            supportedRuntime.Attributes["version"].Value = "v3.5.7282";
             startup.AppendChild(supportedRuntime);
 
             #endregion
@@ -104,9 +104,9 @@ namespace DaldeVia.Utils
 
                 XmlElement setting = Config.CreateElement("setting");
                 setting.Attributes.Append(Config.CreateAttribute("name"));
-                ((XmlAttribute)setting.Attributes["name"]).Value = hashKey;
+                setting.Attributes["name"].Value = hashKey;
                 setting.Attributes.Append(Config.CreateAttribute("value"));
-                ((XmlAttribute)setting.Attributes["value"]).Value = hashValue;
+                setting.Attributes["value"].Value = hashValue;
                 appSettings.AppendChild(setting);
             }
             #endregion

@@ -125,7 +125,7 @@ namespace DaldeVia.BusinessLayer.BLL
             }
             // Reference comparison: another Country instance with the same content still counts as
             // a change.
-            set { if ((object)value != (object)_Country) { _Country = value; SetModified(); } }
+            set { if (value != _Country) { _Country = value; SetModified(); } }
         }
 
         public int? OwnerId
