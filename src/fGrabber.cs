@@ -248,9 +248,9 @@ namespace DaldeVia {
 						try {
 							currentItem = new DaldeVia.BusinessLayer.BLL.Item(inresult.getText(), inresult.getBarcodeFormat().ToString(), ConfigurationManager.AppSettings["UserCountry"].ToString());
 						} catch {
-							currentItem = new DaldeVia.BusinessLayer.BLL.Item(inresult.getText(), inresult.getBarcodeFormat().ToString(), "", "", "", "", "", "", 0, 0);
+							currentItem = new DaldeVia.BusinessLayer.BLL.Item(inresult.getText(), inresult.getBarcodeFormat().ToString(), "", "", "", "", "", "", (int)ItemTypes.Unknown, 0);
 							if(currentItem.ItemCountryISO == "ISBN")
-								currentItem.ItemTypeId = 1;
+								currentItem.ItemTypeId = (int)ItemTypes.Book;
 						}
 						
 						

@@ -73,9 +73,9 @@ namespace DaldeVia.BusinessLayer.BLL
             }
             else
             {
-                // A missing type id is stored as 0, so ItemTypeId is never null after this
+                // A missing type id is stored as Unknown, so ItemTypeId is never null after this
                 // constructor.
-                this._ItemTypeId = 0;
+                this._ItemTypeId = (int)ItemTypes.Unknown;
             }
             this._OwnerId = UserId;
             this._SyncDateTime = null;
