@@ -848,8 +848,7 @@ namespace DaldeVia {
 					} catch{}
 				
 				// image quality
-				CameraCaptureStillQuality iQuality = new CameraCaptureStillQuality();
-				iQuality = CameraCaptureStillQuality.Default;
+				CameraCaptureStillQuality iQuality = CameraCaptureStillQuality.Default;
 				
 				if(menuQL.Checked)
 					iQuality = CameraCaptureStillQuality.Low;
@@ -1091,14 +1090,13 @@ namespace DaldeVia {
 				
 				// image
 				if( (currentItem.AImage != null) && (currentItem.AImage.Length > 0) ) {
-    				string iimg = _tmpDown;
     				bool downloaded = false;
     				try {
-    					downloaded = SharedMethods.downloadFile(currentItem.AImage, iimg);
+    					downloaded = SharedMethods.downloadFile(currentItem.AImage, _tmpDown);
     				} catch (Exception Ex) {}
     				try {
     					if(downloaded) {
-    						Bitmap tmpBmp = new Bitmap(iimg);
+    						Bitmap tmpBmp = new Bitmap(_tmpDown);
                         	ShowImage(tmpBmp);
     					}
     				} catch (Exception Ex) {}

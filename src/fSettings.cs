@@ -61,13 +61,11 @@ namespace DaldeVia
             ConfigurationManager.AppSettings["SearchUrl"] = tbExtUrl.Text;
 
             // save decoded images setting
-            string saveImagesSetting = cbSaveImages.Checked ? "true" : "false";
             // Stored in lowercase, matching the comparison in Load.
-            ConfigurationManager.AppSettings["SaveDecodedImages"] = saveImagesSetting;
+            ConfigurationManager.AppSettings["SaveDecodedImages"] = cbSaveImages.Checked ? "true" : "false";
 
             // export setting
-            string exportSetting = cbExport.Checked ? "true" : "false";
-            ConfigurationManager.AppSettings["ExportXML"] = exportSetting;
+            ConfigurationManager.AppSettings["ExportXML"] = cbExport.Checked ? "true" : "false";
 
             // country settings
             if (cbCountry.SelectedValue != null) { ConfigurationManager.AppSettings["UserCountry"] = cbCountry.SelectedValue.ToString(); }

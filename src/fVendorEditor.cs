@@ -135,9 +135,7 @@ namespace DaldeVia
             // Keeps the combo handler idle while the data source is rebound, since rebinding and
             // resetting the index raise SelectedIndexChanged.
             _loadComplete = false;
-            string country = "";
-
-            country = DaldeVia.Utils.ConfigurationManager.AppSettings["UserCountry"].ToString();
+            string country = DaldeVia.Utils.ConfigurationManager.AppSettings["UserCountry"].ToString();
 
             cbRecallVendor.DataSource = dalVendor.getVendors(country);
             cbRecallVendor.DisplayMember = "VendorNameCity";

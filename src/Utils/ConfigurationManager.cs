@@ -97,7 +97,6 @@ namespace DaldeVia.Utils
             // between saves.
             foreach (string hashKey in AppSettings.Keys)
             {
-                hashValue = "";
                 // ToString throws if a stored value is null, which stops the save before the file
                 // is written.
                 hashValue = AppSettings[hashKey].ToString();

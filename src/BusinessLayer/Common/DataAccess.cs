@@ -426,10 +426,7 @@ namespace DaldeVia.BusinessLayer.Common
         /// </summary>
         public static string Base64Encode(string decodedText)
         {
-            // This array is replaced on the next line; the UTF-8 byte count can exceed the
-            // character count.
-            byte[] encData_byte = new byte[decodedText.Length];
-            encData_byte = System.Text.Encoding.UTF8.GetBytes(decodedText);
+            byte[] encData_byte = System.Text.Encoding.UTF8.GetBytes(decodedText);
             string encodedData = Convert.ToBase64String(encData_byte);
 
             return encodedData;
