@@ -25,15 +25,15 @@ namespace DaldeVia
             // is shown.
             if (fGrabber.currentItem.CompanyName != null && fGrabber.currentItem.ItemName != null && fGrabber.currentItem.CompanyName != "" && fGrabber.currentItem.ItemName != "")
             {
-                string fuser = "";
+                string company = "";
                 string author = "";
 
                 if (fGrabber.currentItem.CompanyName != null)
-                    fuser = fGrabber.currentItem.CompanyName.Replace("&", "&&") + " - ";
+                    company = fGrabber.currentItem.CompanyName.Replace("&", "&&") + " - ";
                 if (fGrabber.currentItem.Author != null)
                     author = fGrabber.currentItem.Author.Replace("&", "&&") + " - ";
 
-                lbProduct.Text = fuser + author + fGrabber.currentItem.ItemName.Replace("&", "&&");
+                lbProduct.Text = company + author + fGrabber.currentItem.ItemName.Replace("&", "&&");
             }
             else
                 lbProduct.Text = fGrabber.currentItem.Barcode;
