@@ -41,9 +41,6 @@ namespace DaldeVia
 
         private void fSettings_KeyDown(object sender, KeyEventArgs e)
         {
-            switch (e.KeyCode)
-            {
-            }
         }
 
         private void menuOk_Click(object sender, EventArgs e)
